@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -59,7 +60,7 @@ namespace DieuChinhHoSoMS09
                 // MessageBox can touch controls after each request.
                 using (HttpClient client = new HttpClient())
                 {
-                    client.BaseAddress = new Uri("https://egw.baohiemxahoi.gov.vn/");
+                    client.BaseAddress = new Uri(ConfigurationManager.AppSettings["GatewayUrl"]);
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -130,7 +131,7 @@ namespace DieuChinhHoSoMS09
                     // gateway base address, so the relative paths resolve against it.
                     using (HttpClient clientGui = new HttpClient())
                     {
-                        clientGui.BaseAddress = new Uri("https://egw.baohiemxahoi.gov.vn/");
+                        clientGui.BaseAddress = new Uri(ConfigurationManager.AppSettings["GatewayUrl"]);
                         clientGui.DefaultRequestHeaders.Accept.Clear();
                         clientGui.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                         // TryAddWithoutValidation keeps token values out of header format checks.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -65,7 +66,7 @@ namespace DieuChinhHoSoMS09
                 LogMessage($"[2/4] Đang kết nối Cổng BHXH lấy Token (User: {username})...");
                 using (HttpClient client = new HttpClient())
                 {
-                    client.BaseAddress = new Uri("https://egw.baohiemxahoi.gov.vn/");
+                    client.BaseAddress = new Uri(ConfigurationManager.AppSettings["GatewayUrl"]);
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -132,7 +133,7 @@ namespace DieuChinhHoSoMS09
                     // only and do not affect the token request.
                     using (HttpClient clientGui = new HttpClient())
                     {
-                        clientGui.BaseAddress = new Uri("https://egw.baohiemxahoi.gov.vn/");
+                        clientGui.BaseAddress = new Uri(ConfigurationManager.AppSettings["GatewayUrl"]);
                         clientGui.DefaultRequestHeaders.Accept.Clear();
                         clientGui.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 

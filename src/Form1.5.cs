@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -216,7 +217,7 @@ namespace DieuChinhHoSoMS09
                 {
                     System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
                     {
-                        FileName ="https://ixdavo.example/Download/DieuChinhHoSoMS09.zip",
+                        FileName =ConfigurationManager.AppSettings["VendorUrl"] + "Download/DieuChinhHoSoMS09.zip",
                         UseShellExecute = true
                     });
                 }
@@ -233,7 +234,7 @@ namespace DieuChinhHoSoMS09
                 using (HttpClient client = new HttpClient())
                 {
                     client.Timeout = TimeSpan.FromSeconds(10); // chống treo
-                    string url = "https://ixdavo.example/API/CheckVer.php?TenPhanMem=DieuChinhHoSoMS09";
+                    string url = ConfigurationManager.AppSettings["VendorUrl"] + "API/CheckVer.php?TenPhanMem=DieuChinhHoSoMS09";
 
                     string response = await client.GetStringAsync(url);
                     response = response.Trim('\uFEFF', '\u200B').Trim();
@@ -474,7 +475,7 @@ namespace DieuChinhHoSoMS09
         {
             try
             {
-                string url = "https://ixdavo.example/qrcode.png?t=" + DateTime.Now.Ticks;
+                string url = ConfigurationManager.AppSettings["VendorUrl"] + "qrcode.png?t=" + DateTime.Now.Ticks;
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -502,7 +503,7 @@ namespace DieuChinhHoSoMS09
                 btnOpenFile.Enabled = false;
                 lbl_so_ngay_con_lai.Text = "";
 
-                string url = $"https://ixdavo.example/API/Lisence_DoiChieuMS01.php?macskcb={macskcb}";
+                string url = $"{ConfigurationManager.AppSettings["VendorUrl"]}API/Lisence_DoiChieuMS01.php?macskcb={macskcb}";
                 using (HttpClient client = new HttpClient())
                 {
                     client.Timeout = TimeSpan.FromSeconds(15);
@@ -603,7 +604,7 @@ namespace DieuChinhHoSoMS09
 
         private void buttonHuongDan_Click(object sender, EventArgs e)
         {
-            string path = "https://ixdavo.example/tai_lieu/HuongDan09.pdf";
+            string path = ConfigurationManager.AppSettings["VendorUrl"] + "tai_lieu/HuongDan09.pdf";
             try
             {
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
@@ -641,7 +642,7 @@ namespace DieuChinhHoSoMS09
                 {
                     using (System.Net.WebClient wc = new System.Net.WebClient())
                     {
-                        wc.DownloadFile(new Uri("https://ixdavo.example/UPDATE/Update.exe"), currentDir + "\\Update.exe");
+                        wc.DownloadFile(new Uri(ConfigurationManager.AppSettings["VendorUrl"] + "UPDATE/Update.exe"), currentDir + "\\Update.exe");
                     }
                 }
                 catch (Exception ex)

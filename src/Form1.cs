@@ -13,6 +13,14 @@ namespace DieuChinhHoSoMS09
 {
     public partial class Form1 : Form
     {
+        // File cấu hình lưu thiết lập, nằm cạnh chương trình
+        private readonly string configFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml");
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
         // =========================================================
         // KIỂM TRA DỮ LIỆU
         // =========================================================
