@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace DieuChinhHoSoMS09
 {
     partial class Form1
@@ -66,7 +68,7 @@ namespace DieuChinhHoSoMS09
             this.btn_GuiThuHoi = new System.Windows.Forms.Button();
             this.btn_luu_xml_dieuchinh = new System.Windows.Forms.Button();
             this.rtbXmlContent = new System.Windows.Forms.RichTextBox();
-            this.dataGridView_XML1_DieuChinh = new System.Windows.Forms.DataGridView();
+            this.dataGridView_XML1_DieuChinh = new DataGridView();
             this.TenTruong = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriGoc = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriDieuChinh = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -86,7 +88,7 @@ namespace DieuChinhHoSoMS09
             this.btn_gui_XML1 = new System.Windows.Forms.Button();
             this.richTextBox_DieuChinhXML1 = new System.Windows.Forms.RichTextBox();
             this.richTextBox_XML1DieuChinh_FULL = new System.Windows.Forms.RichTextBox();
-            this.dataGridView_XML2_DieuChinh = new System.Windows.Forms.DataGridView();
+            this.dataGridView_XML2_DieuChinh = new DataGridView();
             this.TenTruong_XML2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriGoc_XML2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriDieuChinh_XML2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -110,7 +112,7 @@ namespace DieuChinhHoSoMS09
             this.btn_gui_XML2 = new System.Windows.Forms.Button();
             this.richTextBox_DieuChinhXML2 = new System.Windows.Forms.RichTextBox();
             this.richTextBox_XML2DieuChinh_FULL = new System.Windows.Forms.RichTextBox();
-            this.dataGridView_XML3_DieuChinh = new System.Windows.Forms.DataGridView();
+            this.dataGridView_XML3_DieuChinh = new DataGridView();
             this.TenTruong_XML3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriGoc_XML3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.GiaTriDieuChinh_XML3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1573,7 +1575,7 @@ namespace DieuChinhHoSoMS09
         private System.Windows.Forms.Button btn_GuiThuHoi;
         private System.Windows.Forms.Button btn_luu_xml_dieuchinh;
         private System.Windows.Forms.RichTextBox rtbXmlContent;
-        private System.Windows.Forms.DataGridView dataGridView_XML1_DieuChinh;
+        private DataGridView dataGridView_XML1_DieuChinh;
         private System.Windows.Forms.DataGridViewTextBoxColumn TenTruong;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriGoc;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriDieuChinh;
@@ -1593,7 +1595,7 @@ namespace DieuChinhHoSoMS09
         private System.Windows.Forms.Button btn_gui_XML1;
         private System.Windows.Forms.RichTextBox richTextBox_DieuChinhXML1;
         private System.Windows.Forms.RichTextBox richTextBox_XML1DieuChinh_FULL;
-        private System.Windows.Forms.DataGridView dataGridView_XML2_DieuChinh;
+        private DataGridView dataGridView_XML2_DieuChinh;
         private System.Windows.Forms.DataGridViewTextBoxColumn TenTruong_XML2;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriGoc_XML2;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriDieuChinh_XML2;
@@ -1617,7 +1619,7 @@ namespace DieuChinhHoSoMS09
         private System.Windows.Forms.Button btn_gui_XML2;
         private System.Windows.Forms.RichTextBox richTextBox_DieuChinhXML2;
         private System.Windows.Forms.RichTextBox richTextBox_XML2DieuChinh_FULL;
-        private System.Windows.Forms.DataGridView dataGridView_XML3_DieuChinh;
+        private DataGridView dataGridView_XML3_DieuChinh;
         private System.Windows.Forms.DataGridViewTextBoxColumn TenTruong_XML3;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriGoc_XML3;
         private System.Windows.Forms.DataGridViewTextBoxColumn GiaTriDieuChinh_XML3;

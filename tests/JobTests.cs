@@ -146,6 +146,31 @@ namespace DieuChinhHoSoMS09.Tests
         }
 
         [Fact]
+        public void RecallDossierIsSavedUnderTheLinkCode()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dchs09-save-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string xml = null;
+                Ui.Run(ui =>
+                {
+                    ui.FillHeader();
+                    ui.Click("btn_tao_xml_ThuHoi");
+                    xml = ui["rtbXmlContent"];
+                    ui.SaveIn = folder;
+                    ui.Click("btn_luu_xml_dieuchinh");
+                    Assert.True(ui.Said("Lưu file XML thành công!"));
+                });
+                Assert.Equal(xml.Trim(), File.ReadAllText(Path.Combine(folder, "09_BH_LK0001.xml")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void EmptyRequiredHeaderFieldStopsEveryBuildAndIsNamed()
         {
             Ui.Run(ui =>

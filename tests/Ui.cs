@@ -99,13 +99,28 @@ namespace DieuChinhHoSoMS09.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        // Closes the innermost message box: a late answer may open one over another
+        /// <summary>The folder typed into a save dialog, in front of the file name it offers.</summary>
+        public string SaveIn;
+
+        // Closes the innermost message box (a late answer may open one over another); saves in SaveIn
         void CloseMessageBoxes()
         {
-            Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box == null) return;
-            Messages.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-            box.Close();
+            const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            var forms = Application.OpenForms.Cast<Form>().ToList();
+            Form box = forms.LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            Form dialog = forms.LastOrDefault(f => f.GetType().Name == "DialogForm");
+            if (box != null)
+            {
+                Messages.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", hidden).GetValue(box));
+                box.Close();
+            }
+            else if (dialog != null && SaveIn != null)
+            {
+                object fileDialog = dialog.GetType().GetField("owner", hidden).GetValue(dialog);
+                var fileName = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(fileDialog);
+                fileName.Text = Path.Combine(SaveIn, fileName.Text);
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", hidden).Invoke(fileDialog, new object[] { null, EventArgs.Empty });
+            }
         }
 
         public T Get<T>(string name) where T : Control => (T)Form.Controls.Find(name, true).Single();
