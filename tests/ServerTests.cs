@@ -30,8 +30,8 @@ namespace DieuChinhHoSoMS09.Tests
             Ui.Run(ui =>
             {
                 ui["txt_macskcb_ThuHoi"] = "79001";
-                ui.WaitFor(() => ui.Said("79001"));
-                Assert.Equal("Không có license", ui["lbl_ngay_het_han"]);
+                ui.WaitFor(() => ui["lbl_ngay_het_han"] == "Không có license");
+                Assert.True(ui.Said("Mã CSKCB 79001 chưa được cấp license"));
                 Assert.False(ui.Get<Button>("btnOpenFile").Enabled);
 
                 // An empty code is refused without a message
@@ -45,6 +45,7 @@ namespace DieuChinhHoSoMS09.Tests
         [Fact]
         public void UpdateWritesProgramTxtThenFetchesAndStartsTheUpdater()
         {
+            // Beside the program: under the tests, the test host's folder
             string[] files = { "Program.txt", "Update.exe", "Update.log" };
             Action clean = () => { foreach (string f in files) File.Delete(Path.Combine(Application.StartupPath, f)); };
             clean();
