@@ -16,12 +16,12 @@ namespace DieuChinhHoSoMS09.Tests
     /// </summary>
     public class SigningTests : IDisposable
     {
+        // Reading Ui.Repo runs Ui's static constructor, which sets the store folder before certmgr writes to it
         static readonly string Pfx = Path.Combine(Ui.Repo, "stubs", "token.pfx");
         readonly X509Certificate2 token = new X509Certificate2(Pfx, "1234");
 
         public SigningTests()
         {
-            Ui.Run(ui => { }); // the store folder is set before certmgr writes to it
             using (var certmgr = Process.Start(new ProcessStartInfo("certmgr", $"-add -c -p 1234 My \"{Pfx}\"") { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 certmgr.StandardOutput.ReadToEnd();

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using DieuChinhHoSoMS09;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,7 +16,7 @@ using Xunit;
 namespace DieuChinhHoSoMS09.Tests
 {
     /// <summary>
-    /// Drives a Form1 as InitializeComponent joins it, on a UI thread of its own: finds controls by
+    /// Drives a Form1 as InitializeComponent joins it, on the tests' one UI thread: finds controls by
     /// name, raises their events, and closes the message boxes it shows, keeping their texts.
     /// </summary>
     public sealed class Ui
