@@ -53,8 +53,7 @@ namespace DieuChinhHoSoMS09
                 if (!string.IsNullOrWhiteSpace(richTextBox_DieuChinhXML1.Text))
                 {
                     // Parse errors here are not caught locally and fall through to the outer
-                    // handler as a build failure, unlike the XML2/XML3 builders which fall back to
-                    // an empty template.
+                    // handler as a build failure, as in the XML2/XML3 builders.
                     XDocument doc = XDocument.Parse(richTextBox_DieuChinhXML1.Text);
                     if (doc.Root.Name.LocalName == "TT_DIEUCHINH")
                     {
@@ -408,9 +407,8 @@ namespace DieuChinhHoSoMS09
                     }
                     catch
                     {
-                        // Unparseable text falls back to the empty template below instead of
-                        // aborting the build.
-                        xmlElement = null;
+                        // Unparseable text aborts the build instead of leaving the adjustments out.
+                        throw;
                     }
                 }
 
@@ -516,7 +514,7 @@ namespace DieuChinhHoSoMS09
                     }
                     catch
                     {
-                        xmlElement = null;
+                        throw;
                     }
                 }
 

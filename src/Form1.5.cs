@@ -141,17 +141,17 @@ namespace DieuChinhHoSoMS09
                 XDocument doc = new XDocument(
                     new XDeclaration("1.0", "utf-8", "yes"),
                     new XElement("CONFIG",
-                        new XElement("TOKEN", txt_token.Text.Trim()),
+                        new XElement("TOKEN", ProtectConfigValue(txt_token.Text.Trim())),
                         new XElement("USERNAME", txt_username.Text.Trim()),
-                        new XElement("PASSWORD", txt_password.Text.Trim()),
+                        new XElement("PASSWORD", ProtectConfigValue(txt_password.Text.Trim())),
                         new XElement("NGUOILAPBIEU_THUHOI", txt_NGUOILAPBIEU_ThuHoi.Text.Trim()),
                         new XElement("THUTRUONG_DV_THUHOI", txt_THUTRUONG_DV_ThuHoi.Text.Trim()),
                         new XElement("TEN_NHAN_VIEN", txtTenNhanVien.Text.Trim()),
                         new XElement("SIGN_USER", txtUser.Text.Trim()),
-                        new XElement("SIGN_PASS", txtPass.Text.Trim()),
+                        new XElement("SIGN_PASS", ProtectConfigValue(txtPass.Text.Trim())),
                         new XElement("UUID_TOTP", txtUUid.Text.Trim()),
                         new XElement("SERIAL", txtSerial.Text.Trim()),
-                        new XElement("CLIENT_SECRET", txtClientSecret.Text.Trim()),
+                        new XElement("CLIENT_SECRET", ProtectConfigValue(txtClientSecret.Text.Trim())),
                         new XElement("CLIENT_ID", txtClientId.Text.Trim())
                     )
                 );
@@ -173,23 +173,43 @@ namespace DieuChinhHoSoMS09
                 XElement cfg = doc.Element("CONFIG");
                 if (cfg != null)
                 {
-                    txt_token.Text = cfg.Element("TOKEN")?.Value ?? "";
+                    txt_token.Text = UnprotectConfigValue(cfg.Element("TOKEN")?.Value ?? "");
                     txt_username.Text = cfg.Element("USERNAME")?.Value ?? "";
-                    txt_password.Text = cfg.Element("PASSWORD")?.Value ?? "";
+                    txt_password.Text = UnprotectConfigValue(cfg.Element("PASSWORD")?.Value ?? "");
                     txt_NGUOILAPBIEU_ThuHoi.Text = cfg.Element("NGUOILAPBIEU_THUHOI")?.Value ?? "";
                     txt_THUTRUONG_DV_ThuHoi.Text = cfg.Element("THUTRUONG_DV_THUHOI")?.Value ?? "";
                     txtTenNhanVien.Text = cfg.Element("TEN_NHAN_VIEN")?.Value ?? "";
                     txtUser.Text = cfg.Element("SIGN_USER")?.Value ?? "";
-                    txtPass.Text = cfg.Element("SIGN_PASS")?.Value ?? "";
+                    txtPass.Text = UnprotectConfigValue(cfg.Element("SIGN_PASS")?.Value ?? "");
                     txtUUid.Text = cfg.Element("UUID_TOTP")?.Value ?? "";
                     txtSerial.Text = cfg.Element("SERIAL")?.Value ?? "";
-                    txtClientSecret.Text = cfg.Element("CLIENT_SECRET")?.Value ?? "";
+                    txtClientSecret.Text = UnprotectConfigValue(cfg.Element("CLIENT_SECRET")?.Value ?? "");
                     txtClientId.Text = cfg.Element("CLIENT_ID")?.Value ?? "";
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Lỗi khi đọc file cấu hình: " + ex.Message, "Lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        // Secrets are kept in config.xml encrypted for the current Windows user (DPAPI).
+        private static string ProtectConfigValue(string value)
+        {
+            if (string.IsNullOrEmpty(value)) return "";
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+        }
+
+        // A value saved in plain text by an earlier version is read as it stands.
+        private static string UnprotectConfigValue(string value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return value;
             }
         }
 
@@ -321,7 +341,7 @@ namespace DieuChinhHoSoMS09
                             stt_counter++;
                         }
                     }
-                    catch { }
+                    catch (Exception ex) { throw new Exception("Nội dung điều chỉnh XML2 không hợp lệ: " + ex.Message, ex); }
                 }
 
                 // XML3
@@ -340,7 +360,7 @@ namespace DieuChinhHoSoMS09
                             stt_counter++;
                         }
                     }
-                    catch { }
+                    catch (Exception ex) { throw new Exception("Nội dung điều chỉnh XML3 không hợp lệ: " + ex.Message, ex); }
                 }
 
                 tt_dieuchinh.Add(dscp_dc);
@@ -370,7 +390,7 @@ namespace DieuChinhHoSoMS09
                 var elem = doc.Descendants(targetNodeName).FirstOrDefault();
                 if (elem != null) return elem;
             }
-            catch { }
+            catch (Exception ex) { throw new Exception("Nội dung " + targetNodeName + " không hợp lệ: " + ex.Message, ex); }
             return null;
         }
 
@@ -483,7 +503,7 @@ namespace DieuChinhHoSoMS09
 
                     using (MemoryStream ms = new MemoryStream(imageBytes))
                     {
-                        pictureBox_QR.Image = Image.FromStream(ms);
+                        pictureBox_QR.Image = new Bitmap(Image.FromStream(ms));
                         pictureBox_QR.SizeMode = PictureBoxSizeMode.Zoom;
                     }
                 }

@@ -34,6 +34,8 @@ namespace DieuChinhHoSoMS09.Tests
                     ui.Click("btn_luu_thietlap");
                     Assert.True(ui.Said("Đã lưu cấu hình thành công!"));
                 });
+                XElement saved = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml")).Root;
+                Assert.All(new[] { "TOKEN", "PASSWORD", "SIGN_PASS", "CLIENT_SECRET" }, name => Assert.DoesNotContain(saved.Element(name).Value, settings.Values));
                 Ui.Run(ui =>
                 {
                     ui.Form.Show();
@@ -215,11 +217,11 @@ namespace DieuChinhHoSoMS09.Tests
                 ui.Adjust(1, "HO_TEN", "Le Van Cuong", "Lê Văn Cường");
                 Assert.Equal("1", XElement.Parse(ui["richTextBox_DieuChinhXML1"]).XPathSelectElement("DS_XML1_DIEUCHINH/TT_XML1_DC/STT").Value);
 
-                // The XML2 build falls back to an empty list
+                // The XML2 build stops too, rather than leaving the adjustments out
                 ui["richTextBox_DieuChinhXML2"] = "không phải XML";
                 ui.Click("btn_tao_xml2");
-                var dieuChinh = XDocument.Parse(ui["richTextBox_XML2DieuChinh_FULL"]).Root.XPathSelectElement("TT_HOSO/TT_DIEUCHINH");
-                Assert.False(dieuChinh.Element("DS_XML2_DIEUCHINH").HasElements);
+                Assert.Equal("", ui["richTextBox_XML2DieuChinh_FULL"]);
+                Assert.True(ui.Said("Lỗi khi ghép và tạo file XML2"));
             });
         }
     }
