@@ -29,7 +29,8 @@ namespace DieuChinhHoSoMS09.Tests
             }
         }
 
-        public void Dispose() => Directory.Delete(Path.Combine(Ui.StoreHome, ".mono"), true);
+        // Only the store's certificates go: Mono keeps using the key pair folder beside them once it has made it
+        public void Dispose() => Directory.Delete(Path.Combine(Ui.StoreHome, ".mono", "certs"), true);
 
         void AssertSigned(string xml)
         {
