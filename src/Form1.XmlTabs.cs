@@ -585,10 +585,10 @@ namespace DieuChinhHoSoMS09
             // Only the first TT_HOSO anywhere in the document is signed; its Id attribute becomes
             // the fragment that reference 1 points at, so the builders must always emit TT_HOSO
             // with an Id.
-            XmlElement root = doc.SelectSingleNode("//TT_HOSO") as XmlElement;
-            if (root == null) throw new Exception("Không tìm thấy thẻ TT_HOSO trong XML.");
+            XmlElement hosoElement = doc.SelectSingleNode("//TT_HOSO") as XmlElement;
+            if (hosoElement == null) throw new Exception("Không tìm thấy thẻ TT_HOSO trong XML.");
 
-            string id = root.GetAttribute("Id");
+            string id = hosoElement.GetAttribute("Id");
             if (string.IsNullOrEmpty(id)) throw new Exception("Thẻ TT_HOSO thiếu thuộc tính Id.");
 
             SignedXml signedXml = new SignedXml(doc);
@@ -614,8 +614,7 @@ namespace DieuChinhHoSoMS09
 
             // --- REFERENCE 2: đối tượng SigningTime ---
             string objectId = "Object-CHUKYDONVI-" + id;
-            var xadesTime2 = CreateSigningTimeObject(objectId);
-            signedXml.AddObject(xadesTime2);
+            signedXml.AddObject(CreateSigningTimeObject(objectId));
 
             // The second reference covers the SigningTime object, so altering the recorded time
             // after signing fails verification.
@@ -666,7 +665,7 @@ namespace DieuChinhHoSoMS09
         /// gives back the TT_HOSO Id, so "Object-CHUKYDONVI-Id-abc" yields Target
         /// "#CHUKYDONVI-Id-abc" and Id "SignatureProperty-Id-abc".
         /// </summary>
-        private System.Security.Cryptography.Xml.DataObject CreateSigningTimeObject(string signaturePropertyId)
+        private System.Security.Cryptography.Xml.DataObject CreateSigningTimeObject(string objectId)
         {
             XmlDocument docProp = new XmlDocument();
             XmlElement signingTime = docProp.CreateElement("SigningTime");
@@ -675,8 +674,8 @@ namespace DieuChinhHoSoMS09
             signingTime.InnerText = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
             XmlElement oneSignatureProp = docProp.CreateElement("SignatureProperty");
-            oneSignatureProp.SetAttribute("Target", "#CHUKYDONVI-" + signaturePropertyId.Replace("Object-CHUKYDONVI-", ""));
-            oneSignatureProp.SetAttribute("Id", "SignatureProperty-" + signaturePropertyId.Replace("Object-CHUKYDONVI-", ""));
+            oneSignatureProp.SetAttribute("Target", "#CHUKYDONVI-" + objectId.Replace("Object-CHUKYDONVI-", ""));
+            oneSignatureProp.SetAttribute("Id", "SignatureProperty-" + objectId.Replace("Object-CHUKYDONVI-", ""));
             oneSignatureProp.AppendChild(signingTime);
 
             XmlElement signatureProps = docProp.CreateElement("SignatureProperties");
@@ -684,7 +683,7 @@ namespace DieuChinhHoSoMS09
 
             System.Security.Cryptography.Xml.DataObject obj = new System.Security.Cryptography.Xml.DataObject();
             // This Id is the target of reference 2, so it must match objectId exactly.
-            obj.Id = signaturePropertyId;
+            obj.Id = objectId;
             // SelectNodes(".") wraps the single element into the XmlNodeList that DataObject.Data
             // expects.
             obj.Data = signatureProps.SelectNodes(".");

@@ -355,11 +355,11 @@ namespace DieuChinhHoSoMS09
             string hosoIdValue = hosoNode?.Attributes["Id"]?.Value ?? "Id-" + Guid.NewGuid().ToString();
 
             // 2. Tạo các ID cho chữ ký
-            string signatureElementId = Guid.NewGuid().ToString();
-            // One GUID feeds three names: the Signature Id, the Object Id ("Object-" + uriId) and
-            // the SignatureProperty Target. They must stay in step.
-            string uriId = "CHUKYDONVI-Id-" + signatureElementId;
-            string signedObjectId = "Object-" + uriId;
+            string signatureGuid = Guid.NewGuid().ToString();
+            // One GUID feeds three names: the Signature Id, the Object Id ("Object-" + signatureId)
+            // and the SignatureProperty Target. They must stay in step.
+            string signatureId = "CHUKYDONVI-Id-" + signatureGuid;
+            string signedObjectId = "Object-" + signatureId;
 
             SignedXml signedXml = new SignedXml(doc);
             
@@ -398,22 +398,22 @@ namespace DieuChinhHoSoMS09
             dataObject.Id = signedObjectId;
 
             var propsDoc = new XmlDocument();
-            var node1 = propsDoc.CreateElement("SignatureProperty");
+            var signatureProperty = propsDoc.CreateElement("SignatureProperty");
             // Target points at the Signature element's Id, which is only set after signing, so the
             // property names that signature.
-            node1.SetAttribute("Target", $"#{uriId}");
-            node1.SetAttribute("Id", $"SignatureProperty-{uriId}");
-            var node4 = propsDoc.CreateElement("SigningTime");
+            signatureProperty.SetAttribute("Target", $"#{signatureId}");
+            signatureProperty.SetAttribute("Id", $"SignatureProperty-{signatureId}");
+            var signingTime = propsDoc.CreateElement("SigningTime");
             // Local time with no offset and no fractional seconds, for example
             // 2024-01-05T14:30:00.
-            node4.InnerText = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss"); 
-            node1.AppendChild(node4);
+            signingTime.InnerText = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss"); 
+            signatureProperty.AppendChild(signingTime);
 
-            var node5 = propsDoc.CreateElement("SignatureProperties");
-            node5.AppendChild(node1);
+            var signatureProperties = propsDoc.CreateElement("SignatureProperties");
+            signatureProperties.AppendChild(signatureProperty);
             // Only the children of the wrapper are passed in, so the Object holds the
             // SignatureProperty element directly, without a SignatureProperties element around it.
-            dataObject.Data = node5.ChildNodes;
+            dataObject.Data = signatureProperties.ChildNodes;
             signedXml.AddObject(dataObject);
 
             // 7. Tính toán chữ ký
@@ -423,7 +423,7 @@ namespace DieuChinhHoSoMS09
             XmlElement signatureXml = signedXml.GetXml();
             // Setting Id after ComputeSignature is allowed because the attribute sits on
             // Signature, outside SignedInfo, so it does not change the signature value.
-            signatureXml.SetAttribute("Id", uriId);
+            signatureXml.SetAttribute("Id", signatureId);
 
             XmlElement chuKyDonViNode = doc.CreateElement("CHUKYDONVI");
             // GetXml returns an element owned by another document, so it must be imported before
