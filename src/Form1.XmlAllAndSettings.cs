@@ -331,8 +331,7 @@ namespace DieuChinhHoSoMS09
                     try
                     {
                         var doc2 = XElement.Parse(richTextBox_DieuChinhXML2.Text.Trim());
-                        var nodes2 = doc2.Descendants("CHIPHI");
-                        foreach (var cp in nodes2)
+                        foreach (var cp in doc2.Descendants("CHIPHI"))
                         {
                             var clone = new XElement(cp);
                             var sttElem = clone.Element("STT");
@@ -350,8 +349,7 @@ namespace DieuChinhHoSoMS09
                     try
                     {
                         var doc3 = XElement.Parse(richTextBox_DieuChinhXML3.Text.Trim());
-                        var nodes3 = doc3.Descendants("CHIPHI");
-                        foreach (var cp in nodes3)
+                        foreach (var cp in doc3.Descendants("CHIPHI"))
                         {
                             var clone = new XElement(cp);
                             var sttElem = clone.Element("STT");

@@ -605,10 +605,8 @@ namespace DieuChinhHoSoMS09
             // The enveloped transform strips any Signature element inside the referenced node
             // before digesting, so a signature placed inside TT_HOSO would not break its own
             // digest.
-            XmlDsigEnvelopedSignatureTransform envTransform = new XmlDsigEnvelopedSignatureTransform();
-            reference1.AddTransform(envTransform);
-            XmlDsigC14NTransform c14nTransform1 = new XmlDsigC14NTransform();
-            reference1.AddTransform(c14nTransform1);
+            reference1.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            reference1.AddTransform(new XmlDsigC14NTransform());
             reference1.DigestMethod = "http://www.w3.org/2001/04/xmlenc#sha256";
             signedXml.AddReference(reference1);
 

@@ -364,7 +364,7 @@ namespace DieuChinhHoSoMS09
             SignedXml signedXml = new SignedXml(doc);
             
             // Lấy Private Key từ USB Token
-            RSA rsaKey = cert.GetRSAPrivateKey() as RSA;
+            RSA rsaKey = cert.GetRSAPrivateKey();
             // The private key is used here for the first time, so a missing token or a refused PIN
             // shows up at this point.
             if (rsaKey == null) throw new Exception("Không thể truy cập Private Key của USB Token. Vui lòng kiểm tra lại thiết bị hoặc PIN.");
