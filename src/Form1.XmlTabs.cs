@@ -376,39 +376,32 @@ namespace DieuChinhHoSoMS09
 
                 if (!string.IsNullOrWhiteSpace(richTextBox_DieuChinhXML2.Text))
                 {
-                    try
+                    // Unparseable text aborts the build instead of leaving the adjustments out.
+                    // Trimmed first so leading blank lines before the declaration do not make
+                    // Parse fail.
+                    XDocument doc = XDocument.Parse(richTextBox_DieuChinhXML2.Text.Trim());
+                    if (doc.Root != null && doc.Root.Name.LocalName == "TT_DIEUCHINH")
                     {
-                        // Trimmed first so leading blank lines before the declaration do not make
-                        // Parse fail.
-                        XDocument doc = XDocument.Parse(richTextBox_DieuChinhXML2.Text.Trim());
-                        if (doc.Root != null && doc.Root.Name.LocalName == "TT_DIEUCHINH")
-                        {
-                            xmlElement = doc.Root;
-                        }
-                        else if (doc.Root != null)
-                        {
-                            xmlElement = doc.Descendants("TT_DIEUCHINH").FirstOrDefault();
-                        }
-
-                        // Dọn dẹp các thẻ <DSCP_DIEUCHINH /> rỗng do trình soạn thảo tự động tạo thừa
-                        if (xmlElement != null)
-                        {
-                            // Empty DSCP_DIEUCHINH siblings are dropped before the fragment is
-                            // embedded; ToList is needed because removing while enumerating
-                            // Elements would stop iteration early.
-                            var emptyNodes = xmlElement.Elements("DSCP_DIEUCHINH")
-                                                       .Where(x => !x.HasElements && string.IsNullOrWhiteSpace(x.Value))
-                                                       .ToList();
-                            foreach (var node in emptyNodes)
-                            {
-                                node.Remove();
-                            }
-                        }
+                        xmlElement = doc.Root;
                     }
-                    catch
+                    else if (doc.Root != null)
                     {
-                        // Unparseable text aborts the build instead of leaving the adjustments out.
-                        throw;
+                        xmlElement = doc.Descendants("TT_DIEUCHINH").FirstOrDefault();
+                    }
+
+                    // Dọn dẹp các thẻ <DSCP_DIEUCHINH /> rỗng do trình soạn thảo tự động tạo thừa
+                    if (xmlElement != null)
+                    {
+                        // Empty DSCP_DIEUCHINH siblings are dropped before the fragment is
+                        // embedded; ToList is needed because removing while enumerating
+                        // Elements would stop iteration early.
+                        var emptyNodes = xmlElement.Elements("DSCP_DIEUCHINH")
+                                                   .Where(x => !x.HasElements && string.IsNullOrWhiteSpace(x.Value))
+                                                   .ToList();
+                        foreach (var node in emptyNodes)
+                        {
+                            node.Remove();
+                        }
                     }
                 }
 
@@ -488,33 +481,26 @@ namespace DieuChinhHoSoMS09
 
                 if (!string.IsNullOrWhiteSpace(richTextBox_DieuChinhXML3.Text))
                 {
-                    try
+                    XDocument doc = XDocument.Parse(richTextBox_DieuChinhXML3.Text.Trim());
+                    if (doc.Root != null && doc.Root.Name.LocalName == "TT_DIEUCHINH")
                     {
-                        XDocument doc = XDocument.Parse(richTextBox_DieuChinhXML3.Text.Trim());
-                        if (doc.Root != null && doc.Root.Name.LocalName == "TT_DIEUCHINH")
-                        {
-                            xmlElement = doc.Root;
-                        }
-                        else if (doc.Root != null)
-                        {
-                            xmlElement = doc.Descendants("TT_DIEUCHINH").FirstOrDefault();
-                        }
-
-                        // Dọn dẹp các thẻ <DSCP_DIEUCHINH /> rỗng do trình soạn thảo tự động tạo thừa
-                        if (xmlElement != null)
-                        {
-                            var emptyNodes = xmlElement.Elements("DSCP_DIEUCHINH")
-                                                       .Where(x => !x.HasElements && string.IsNullOrWhiteSpace(x.Value))
-                                                       .ToList();
-                            foreach (var node in emptyNodes)
-                            {
-                                node.Remove();
-                            }
-                        }
+                        xmlElement = doc.Root;
                     }
-                    catch
+                    else if (doc.Root != null)
                     {
-                        throw;
+                        xmlElement = doc.Descendants("TT_DIEUCHINH").FirstOrDefault();
+                    }
+
+                    // Dọn dẹp các thẻ <DSCP_DIEUCHINH /> rỗng do trình soạn thảo tự động tạo thừa
+                    if (xmlElement != null)
+                    {
+                        var emptyNodes = xmlElement.Elements("DSCP_DIEUCHINH")
+                                                   .Where(x => !x.HasElements && string.IsNullOrWhiteSpace(x.Value))
+                                                   .ToList();
+                        foreach (var node in emptyNodes)
+                        {
+                            node.Remove();
+                        }
                     }
                 }
 
