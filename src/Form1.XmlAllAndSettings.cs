@@ -92,7 +92,6 @@ namespace DieuChinhHoSoMS09
                     DataGridViewRow row = dataGridView_XML2_DieuChinh.Rows[e.RowIndex];
                     string ten = row.Cells["TenTruong"].Value?.ToString() ?? "";
                     txt_TRUONG_TT_GOC_XML2.Text = ten;
-                    txt_LYDO_DIEUCHINH_XML2.Text = "Sai " + ten;
                     txt_TRUONG_TT_DIEUCHINH_XML2.Text = ten;
 
                     txt_TT_GOC_XML2.Text = row.Cells["GiaTriGoc"].Value?.ToString() ?? "";

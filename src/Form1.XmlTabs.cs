@@ -554,7 +554,7 @@ namespace DieuChinhHoSoMS09
         }
 
         // ==========================================
-        // CÁC HÀM KÝ SỐ HỒ SƠ (SIGNAUTRE)
+        // CÁC HÀM KÝ SỐ HỒ SƠ (SIGNATURE)
         // ==========================================
         // Chữ ký CHUKYDONVI-<Id> được gắn vào thẻ <CHUKYDONVI> và gồm 2 tham chiếu:
         // 1. Tham chiếu trực tiếp đến Id thẻ <TT_HOSO>.
